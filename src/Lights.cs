@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class Lights : MonoBehaviour {
+	public GameObject light;
+	float current;
+	public float DipperDelay;
+	float temp;
+	float temp2;
+	// Use this for initialization
+	void Start () {
+		current = Time.time;
+		temp = 1.5f;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// The light stays on for DipperDelay seconds and then off for DipperDelay seconds. After
+		// that, current is reset and the cycle repeats.
+		if(current + DipperDelay > Time.time)
+		{
+			light.SetActive(true);
+			temp = Time.time;
+		}
+		else if(current < Time.time)
+		{
+			if(temp + DipperDelay > Time.time)
+				light.SetActive(false);
+			else
+				current = Time.time;
+			 
+		}
+	}
+}
