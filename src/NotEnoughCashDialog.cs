@@ -1,6 +1,5 @@
 using UnityEngine;
 using oldUtil;
-using Common;
 /// <summary>
 /// Single OK button that closes the dialog and then tells the owner.
 /// </summary>

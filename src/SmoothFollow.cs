@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// The camera follows target from distance behind and height above it, and looks at it.
+/// </summary>
+public class SmoothFollow : MonoBehaviour {
+	public Transform target;
+	public float distance = 10f;
+	public float height = 5f;
+	public float damping = 3f;
+
+	void LateUpdate () {
+		if(!target)
+			return;
+		Vector3 wanted = target.position - target.forward * distance + Vector3.up * height;
+		transform.position = Vector3.Lerp(transform.position, wanted, damping * Time.deltaTime);
+		transform.LookAt(target);
+	}
+
+	public void SetTarget(Transform newTarget)
+	{
+		target = newTarget;
+	}
+}
