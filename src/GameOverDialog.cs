@@ -43,6 +43,7 @@ public class GameOverDialog
         button_restart = (GUISkin)Resources.Load("GUISkins/Game Play/Button_Restart", typeof(GUISkin));
         button_mainmenu = (GUISkin)Resources.Load("GUISkins/Game Play/Button_Menu", typeof(GUISkin));
         button_next = (GUISkin)Resources.Load("GUISkins/Game Play/Button_Next", typeof(GUISkin));
+        Button_Restart_onpause = (GUISkin)Resources.Load("GUISkins/Game Play/Button_Restart_OnPause", typeof(GUISkin));
         leaderBoard = (GUISkin)Resources.Load("GUISkins/Game Play/LeaderBoard", typeof(GUISkin));
 
         // Drawn 20 units higher and 50 taller than the scaled texture, unlike the other dialogs.

@@ -85,8 +85,7 @@ public class NewMainMenu : MonoBehaviour
 	}
 	 public void MoreApps()
 	{
-		
-		
+		Application.OpenURL(ConsoliAds.Instance.MoreFunURL());
 	}
 	
 }
