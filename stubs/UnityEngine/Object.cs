@@ -25,6 +25,7 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Object other ? this == other : o == null && !this; }
 		public override int GetHashCode() { return base.GetHashCode(); }
+		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
 		public static void Destroy(Object obj) { Player.Destroy(obj, 0); }
 		public static void Destroy(Object obj, float t) { Player.Destroy(obj, t); }
