@@ -45,7 +45,6 @@ public class iTween : MonoBehaviour
 		if (t < 1)
 			return;
 		Destroy(this);
-		enabled = false;
 		if (oncomplete != null)
 			oncompletetarget.SendMessage(oncomplete);
 	}

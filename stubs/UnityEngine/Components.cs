@@ -60,10 +60,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Sprite : Object
-	{
-		public Texture2D texture { get; internal set; }
-	}
+	public class Sprite : Object { }
 
 	public class AudioClip : Object { }
 

@@ -62,7 +62,7 @@ namespace UnityEngine
 				byte[] png = File.ReadAllBytes(file);
 				Texture2D texture = new Texture2D(BigEndian(png, 16), BigEndian(png, 20));
 				if (type == typeof(Sprite))
-					asset = new Sprite { texture = texture };
+					asset = new Sprite();
 				else if (type == typeof(GUISkin))
 				{
 					GUISkin skin = new GUISkin();

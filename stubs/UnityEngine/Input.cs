@@ -1,13 +1,12 @@
 // A plain stand-in for the Unity engine, which is not rebuilt here: input, as the host sets it.
 // While touches are set, the mouse follows the first touch, as Unity does on a phone.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Escape = 27 }
 
 	public struct Touch
 	{
