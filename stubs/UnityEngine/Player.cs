@@ -77,12 +77,7 @@ namespace UnityEngine
 		/// <summary>Empties the scene and sets time, input, screen, platform and PlayerPrefs back to how they start.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject g in objects.ToList())
-				g.destroyed = true;
-			objects.Clear();
-			coroutines.Clear();
-			invokes.Clear();
-			destroys.Clear();
+			Unload();
 			Time.Reset();
 			Input.Reset();
 			Physics.Reset();
