@@ -142,6 +142,22 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void PendingBitsTakeTheirWholeByteOfTheRoom()
+	{
+		// An empty fixed-code block (its 3 header bits, then the end code's 7 zero bits) leaves 2 bits pending.
+		byte[] data = Enumerable.Range(0, 20).Select(i => (byte)i).ToArray(), written = new byte[17];
+		OutputBuffer output = new OutputBuffer(written);
+		output.WriteBits(3, 2);
+		output.WriteBits(7, 0);
+		DeflateInput input = new DeflateInput { Buffer = data, Count = 20 };
+		new CopyEncoder().GetBlock(input, output, true);
+		Assert.Equal(10, input.StartIndex);
+		MemoryStream read = new MemoryStream();
+		new DeflateStream(new MemoryStream(written, 0, output.BytesWritten), CompressionMode.Decompress).CopyTo(read);
+		Assert.Equal(data.Take(10), read.ToArray());
+	}
+
+	[Fact]
 	public void BlocksWrittenInTurnReadBackAsOneStreamAndNoInputEndsIt()
 	{
 		byte[] data = Enumerable.Range(0, 40).Select(i => (byte)i).ToArray();

@@ -27,9 +27,12 @@ namespace Unity.IO.Compression
 			get { return this.byteBuffer.Length - this.pos; }
 		}
 
+		/// <summary>
+		/// The whole bytes that the pending bits will take.
+		/// </summary>
 		public int BitsInBuffer
 		{
-			get { return this.bitCount; }
+			get { return (this.bitCount + 7) / 8; }
 		}
 
 		/// <summary>
