@@ -1,17 +1,20 @@
-// A small replacement of the on-screen joystick asset that figherController reads: while a touch
-// or mouse button 0 is inside area (screen pixels), position is its offset from the area's centre
-// over half the area's size, each axis within -1..1; otherwise zero.
+// A small replacement of the on-screen joystick asset that figherController reads: a touch or mouse
+// button 0 that began inside area (screen pixels) is followed while it is held, inside the area or
+// past its edge; position is its offset from the area's centre over half the area's size, each axis
+// clamped to -1..1; otherwise zero.
 using UnityEngine;
 
 public class Joystick : MonoBehaviour
 {
 	public Vector2 position;
 	public Rect area;
+	bool held;
 
 	void Update()
 	{
 		Vector2 pointer = Input.mousePosition;
-		if (!Input.GetMouseButton(0) || !area.Contains(pointer))
+		held = Input.GetMouseButtonDown(0) ? area.Contains(pointer) : held && Input.GetMouseButton(0);
+		if (!held)
 		{
 			position = Vector2.zero;
 			return;

@@ -594,8 +594,10 @@ public class JobTests
 		controller.fire.GetComponent<Collider>().enabled = false;
 		GameObject ground = Host.Box("ground", 0, -1.5f);
 		ground.transform.localScale = new Vector3(100, 1, 100);
-		Input.mousePosition = new Vector3(100, 195);
+		Input.mousePosition = new Vector3(100, 100);
 		Input.SetMouseButton(0, true);
+		Player.Frame();
+		Input.mousePosition = new Vector3(100, 260);
 		Player.Run(1);
 		Assert.Equal(6f, fighter.transform.position.z, 1);
 		Assert.Equal(0f, fighter.transform.position.y);
