@@ -304,6 +304,7 @@ public class JobTests
 	public void J09_SteeringWheelAndArrows()
 	{
 		Host.Level(2);
+		Player.Run(2);
 		CarController car = Host.Get<CarController>("Truck");
 		Rotation wheel = Host.Get<Rotation>("SteeringWheel");
 		Vector3 centre = Host.Get<Camera>("UiCamera").WorldToScreenPoint(wheel.transform.position);
@@ -315,6 +316,16 @@ public class JobTests
 		Assert.Equal(90f / car.divider, car.steer, 3);
 		Assert.Equal(270f, wheel.transform.localEulerAngles.z, 1);
 		Host.Release();
+		Assert.Equal(0f, car.steer);
+		// Gas held by a first finger while a second turns the wheel a quarter turn clockwise, then lifts.
+		Touch gas = new Touch { position = Host.Get<Camera>("UiCamera").WorldToScreenPoint(car.gas.transform.position), phase = TouchPhase.Stationary };
+		Input.SetTouches(gas, new Touch { position = centre + new Vector3(0, 40), phase = TouchPhase.Began, fingerId = 1 });
+		Player.Frame();
+		Input.SetTouches(gas, new Touch { position = centre + new Vector3(40, 0), phase = TouchPhase.Moved, fingerId = 1 });
+		Player.Frame();
+		Assert.Equal(90f / car.divider, car.steer, 3);
+		Input.SetTouches(gas, new Touch { position = centre + new Vector3(40, 0), phase = TouchPhase.Ended, fingerId = 1 });
+		Player.Frame();
 		Assert.Equal(0f, car.steer);
 		wheel.enabled = false;
 		GameObject arrows = new GameObject("arrows");
