@@ -83,6 +83,8 @@ public static class Scenes
 		GameController game = ui.gameObject.AddComponent<GameController>();
 		game.Hcamera = ui;
 		game.Pausebutton = Make("Pausebutton", null, -7.5f, 4.3f);
+		// Back from the pause dialog, whose Banner shows the banner, this one hides it again.
+		game.Pausebutton.AddComponent<Banner>().isBanner = false;
 		game.CameraButton = Make("CameraButton", null, -6, 4.3f);
 		game.BtnHull = Make("BtnHull", null, 7.5f, 2, true, false);
 		game.BtnWater = Make("BtnWater", null, 7.5f, 1, true, false);
@@ -93,7 +95,8 @@ public static class Scenes
 		game.Restart = Make("Restart", game.PauseDialoge, 0, -1);
 		game.MainMenu = Make("MainMenu", game.PauseDialoge, -2, -1);
 		game.Gamedialoge = Make("Gamedialoge", null, 0, 0, false, false);
-		game.Gamedialoge.AddComponent<SpriteRenderer>();
+		// The level-complete picture: a win leaves it, time up and a crash swap in their own.
+		game.Gamedialoge.AddComponent<SpriteRenderer>().sprite = new Sprite { name = "LevelComplete" };
 		game.Nextbutton = Make("Nextbutton", game.Gamedialoge, 2, -2);
 		game.RestartGameDailog = Make("RestartGameDailog", game.Gamedialoge, 0, -2);
 		game.Mainmenudialog = Make("Mainmenudialog", game.Gamedialoge, -2, -2);
@@ -165,7 +168,7 @@ public static class Scenes
 		help.AddComponent<HelpString>().myFont = help.AddComponent<TextMesh>();
 		Counter counter = Make("Counter", null, 0, 3.5f, false).AddComponent<Counter>();
 		counter.SecondsDisplay = counter.gameObject.AddComponent<TextMesh>();
-		counter.delaytime = 3;
+		counter.delaytime = 5;
 
 		Camera main = MakeCamera("MainCamera", "MainCamera", 0, -95);
 		game.MainCamera = main.gameObject;
@@ -174,5 +177,11 @@ public static class Scenes
 		parking.transform.position = new Vector3(0, -101, 30);
 		parking.transform.localScale = new Vector3(4, 1, 6);
 		parking.tag = "TruckOver";
+
+		// The intro, the scene's animation: the UI camera is carried 1.8 units along x to where the HUD
+		// lies. The pedals, placed from the screen's right edge when the level starts, ride with it.
+		controls.transform.parent = ui.transform;
+		ui.transform.position = new Vector3(-1.8f, 0, -10);
+		iTween.MoveTo(ui.gameObject, iTween.Hash("x", 0f, "time", 2f));
 	}
 }

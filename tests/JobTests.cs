@@ -129,14 +129,15 @@ public class JobTests
 	[Fact]
 	public void J05_PauseAndResume()
 	{
-		Host.Level(2);
+		Host.Level(0);
+		Host.Load(2);
 		Host.Get("BtnHull").SetActive(true);
-		Host.Tap(Host.Get("Pausebutton"));
+		Assert.Contains("ConsoliAds ShowBanner 0", Host.Printed(() => Host.Tap(Host.Get("Pausebutton"))));
 		Assert.True(Host.Get("PauseDialoge").activeSelf && GameController.isPaused);
 		Assert.Equal(0, Time.timeScale);
 		Assert.False(Host.Get("Gas").activeSelf || Host.Get("BtnHull").activeSelf || Host.Get("Pausebutton").activeSelf);
 		Assert.False(Host.Get<Rotation>("SteeringWheel").enabled);
-		Host.Tap(Host.Get("ResumeButton"));
+		Assert.Contains("ConsoliAds HideBanner", Host.Printed(() => Host.Tap(Host.Get("ResumeButton"))));
 		Assert.False(Host.Get("PauseDialoge").activeSelf || GameController.isPaused);
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Host.Get("Gas").activeSelf && Host.Get("Pausebutton").activeSelf && Host.Get<Rotation>("SteeringWheel").enabled);
@@ -192,11 +193,13 @@ public class JobTests
 		Host.Level(2);
 		GameObject inside = Host.Get("InsideCamera");
 		Host.Tap(Host.Get("CameraButton"));
-		Assert.False(inside.activeSelf);
-		Host.Get("UiCamera").transform.position += new Vector3(1.8f, 0, 0);
-		Player.Frame();
+		Assert.False(inside.activeSelf || Counter.IsCameraAnimated);
+		Player.Run(2);
 		Assert.True(Counter.IsCameraAnimated);
-		Player.Run(3.1f);
+		Player.Run(0.5f);
+		Assert.Equal("1", Host.Get<TextMesh>("Counter").text);
+		Player.Run(2.6f);
+		Assert.False(Host.Get("Counter").activeSelf);
 		Host.Tap(Host.Get("CameraButton"));
 		Assert.True(inside.activeSelf);
 		Host.Tap(Host.Get("CameraButton"));

@@ -103,7 +103,7 @@ public class RuleTests
 
 	[Theory]
 	[InlineData(1, "TimeUp", false, 2f)]
-	[InlineData(2, null, true, 1.5f)]
+	[InlineData(2, "LevelComplete", true, 1.5f)]
 	[InlineData(3, "Crashed", false, 1.5f)]
 	public void EachEndCodeShowsItsDialogAfterItsDelay(int code, string sprite, bool next, float delay)
 	{
@@ -114,7 +114,7 @@ public class RuleTests
 		Assert.False(Host.Get("Gamedialoge").activeSelf);
 		Player.Run(0.2f);
 		Assert.True(Host.Get("Gamedialoge").activeSelf);
-		Assert.Equal(sprite, Host.Get<SpriteRenderer>("Gamedialoge").sprite?.name);
+		Assert.Equal(sprite, Host.Get<SpriteRenderer>("Gamedialoge").sprite.name);
 		Assert.Equal(next, Host.Get("Nextbutton").activeSelf);
 	}
 
