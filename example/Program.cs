@@ -1,6 +1,6 @@
 // The host's part: loads the levels that Scenes makes, runs the frames, and passes a player's input
 // from standard input, one command a line (click NAME, hold NAME SECONDS, key KEYCODE,
-// wait SECONDS, show NAME).
+// wait SECONDS, show NAME, move NAME X Y Z).
 using System;
 using System.Globalization;
 using System.Linq;
@@ -27,10 +27,13 @@ public static class Program
 	static bool Command(string[] words)
 	{
 		float seconds = 0;
+		float[] xyz = new float[3];
 		string last = words[words.Length - 1];
 		if ((words[0] == "wait" || words[0] == "hold") && !(float.TryParse(last, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) && seconds >= 0))
 			return false;
-		if (words.Length != (words[0] == "hold" ? 3 : 2))
+		if (words[0] == "move" && !(words.Length == 5 && Enumerable.Range(0, 3).All(i => float.TryParse(words[i + 2], NumberStyles.Float, CultureInfo.InvariantCulture, out xyz[i]))))
+			return false;
+		if (words.Length != (words[0] == "hold" ? 3 : words[0] == "move" ? 5 : 2))
 			return false;
 		if (words[0] == "wait")
 			Player.Run(seconds);
@@ -40,13 +43,16 @@ public static class Program
 			Player.Frame();
 			Input.SetKey(key, false);
 		}
-		else if (words[0] == "click" || words[0] == "hold" || words[0] == "show")
+		else if (words[0] == "click" || words[0] == "hold" || words[0] == "show" || words[0] == "move")
 		{
 			GameObject target = Find(words[1]);
 			if (target == null)
 				Console.WriteLine("no " + words[1] + " in this level");
 			else if (words[0] == "show")
 				Show(target);
+			// Where the engine's physics would have carried it: the stand-in has no dynamics.
+			else if (words[0] == "move")
+				target.transform.position = new Vector3(xyz[0], xyz[1], xyz[2]);
 			else
 				Tap(target, seconds);
 		}
