@@ -25,6 +25,7 @@ public class CameraControl : MonoBehaviour {
 				{
 					TouchStartPos = Input.GetTouch(i).position;
 					currentAngle = transform.localEulerAngles;
+					delta = Vector3.zero;
 				}
 				if(t.phase == TouchPhase.Moved && CheckInsideArea(t.position))
 				{
@@ -45,7 +46,8 @@ public class CameraControl : MonoBehaviour {
 				delta = -(Input.mousePosition - StartPos);
 		}
 
-		float x = currentAngle.x + delta.y;
+		// The saved pitch reads back as 0..360, so -10 is taken as -10 and not 350.
+		float x = Mathf.DeltaAngle(0f,currentAngle.x) + delta.y;
 		
 		Debug.Log(x);
 		// Only pitch survives: yaw and roll are forced to zero and pitch is clamped to -19..20

@@ -792,6 +792,18 @@ public class JobTests
 			Player.Frame();
 			Assert.Equal(angle, tilt.transform.localEulerAngles.x, 1);
 		}
+		// A new press keeps the downward tilt, and so does a new touch on a phone.
+		Host.Release();
+		Input.SetMouseButton(0, true);
+		Player.Frame();
+		Assert.Equal(341f, tilt.transform.localEulerAngles.x, 1);
+		Host.Release();
+		Application.platform = RuntimePlatform.Android;
+		Host.Touch(new Vector2(400, 240), TouchPhase.Began);
+		Host.Touch(new Vector2(400, 250), TouchPhase.Moved);
+		Host.Touch(new Vector2(400, 250), TouchPhase.Ended);
+		Host.Touch(new Vector2(400, 240), TouchPhase.Began);
+		Assert.Equal(351f, tilt.transform.localEulerAngles.x, 1);
 		Player.Run(6);
 		lights.reverseLight[0].enabled = true;
 		Player.Frame();
