@@ -464,8 +464,8 @@ public class CarController : MonoBehaviour {
 			GetCollider(0).steerAngle = steer;
 			GetCollider(1).steerAngle = steer;
 			
-			// Driving clears brake torque on all four wheels, and braking zeroes rear motor
-			// torque.
+			// Driving clears brake torque on all four wheels and drives the rear ones, and the
+			// front ones too with four-wheel drive; braking zeroes rear motor torque.
 			if(brake > 0)
 			{
 				GetCollider(0).brakeTorque =  brake;
@@ -481,8 +481,8 @@ public class CarController : MonoBehaviour {
 				GetCollider(1).brakeTorque = 0;
 				GetCollider(2).brakeTorque = 0;
 				GetCollider(3).brakeTorque = 0;
-				GetCollider(0).motorTorque =power;
-				GetCollider(1).motorTorque =power;
+				GetCollider(0).motorTorque =0;
+				GetCollider(1).motorTorque =0;
 				GetCollider(2).motorTorque =power;
 				GetCollider(3).motorTorque =power;
 				

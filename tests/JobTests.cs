@@ -267,7 +267,7 @@ public class JobTests
 		Assert.Equal(620f, brake.x, 1);
 		float pitch = car.carIdle_audio.pitch;
 		Host.Touch(gas, TouchPhase.Began);
-		Assert.All(wheels, w => Assert.Equal(300f, w.motorTorque));
+		Assert.Equal(new[] { 0f, 0f, 300f, 300f }, wheels.Select(w => w.motorTorque));
 		Assert.Equal(80f, car.gas.transform.localEulerAngles.z, 1);
 		Assert.Equal(pitch + 0.01f, car.carIdle_audio.pitch, 3);
 		Host.Touch(gas, TouchPhase.Ended);
@@ -275,11 +275,16 @@ public class JobTests
 		Assert.All(wheels, w => Assert.Equal(100f, w.brakeTorque));
 		Host.Touch(brake, TouchPhase.Ended);
 		Host.Touch(ui.WorldToScreenPoint(car.Reverse.transform.position), TouchPhase.Began);
-		Assert.Equal(-300f, wheels[0].motorTorque);
+		Assert.Equal(-300f, wheels[2].motorTorque);
 		Assert.Equal(260f, car.Reverse.transform.localEulerAngles.z, 1);
 		car.steer = 10;
 		Player.Frame();
 		Assert.Equal(new[] { 10f, 10f, 0f, 0f }, wheels.Select(w => w.steerAngle));
+		// Four-wheel drive drives the front wheels too.
+		PlayerPrefs.SetInt("fourwheeldrive", 1);
+		Host.Load(2);
+		Host.Touch(gas, TouchPhase.Began);
+		Assert.Equal(300f, Host.Get<CarController>("Truck").wheels[0].GetComponent<WheelCollider>().motorTorque);
 	}
 
 	[Fact]

@@ -10,7 +10,7 @@ public class RuleTests
 {
 	static GameController Game { get { return Host.Get<GameController>("UiCamera"); } }
 
-	static float GasTorque() { return Host.Get<CarController>("Truck").wheels[0].GetComponent<WheelCollider>().motorTorque; }
+	static float GasTorque() { return Host.Get<CarController>("Truck").wheels[2].GetComponent<WheelCollider>().motorTorque; }
 
 	static Vector3 ScreenPoint(string name) { return Host.Get<Camera>("UiCamera").WorldToScreenPoint(Host.Get(name).transform.position); }
 
