@@ -49,7 +49,7 @@ public class CarController : MonoBehaviour {
 	public bool isFourWheelDrive = false;
 	private bool isCollisionEnable = true;
 	public bool isGameStart = false;
-	private bool EngineStart = true;
+	private bool EngineStart = false;
 	public AudioClip sound_carIdle;
 	public AudioSource carIdle_audio;
 	public bool soundPlay = true;
@@ -61,7 +61,7 @@ public class CarController : MonoBehaviour {
 	Texture2D handleTexture;
 	RaycastHit hitinside;
 	
-	bool StartTheCar = false;
+	bool StartTheCar = true;
 	public AudioClip Carignition;
 	public GameObject StartTheCarText;
 	public GameObject hornButton;
