@@ -79,9 +79,10 @@ public class wheels : MonoBehaviour {
 			
 					
 				}
+			}
 				
-				// This clears steering only, and only when the ray hits a collider; gas stays on
-				// until Brake is tapped.
+				// This clears steering only, wherever the pointer is; gas stays on until Brake is
+				// tapped.
 				if(Input.GetMouseButtonUp(0))
 				{
 					
@@ -92,7 +93,6 @@ public class wheels : MonoBehaviour {
 					}
 					
 					
-			}
 			
 			// This runs every frame; gas starts false, so all wheels hold 50 brake torque until
 			// Race is tapped.
@@ -145,8 +145,8 @@ public class wheels : MonoBehaviour {
 							
 							GetCollider(2).steerAngle = -6;
 							GetCollider(3).steerAngle = -6;
-							fdisk[0].Rotate(0,GetCollider(2).steerAngle,0);
-							fdisk[1].Rotate(0,GetCollider(3).steerAngle,0);
+							fdisk[0].localRotation = Quaternion.Euler(0,GetCollider(2).steerAngle,0);
+							fdisk[1].localRotation = Quaternion.Euler(0,GetCollider(3).steerAngle,0);
 							
 							
 							
@@ -157,8 +157,8 @@ public class wheels : MonoBehaviour {
 							
 								GetCollider(2).steerAngle = 6;
 								GetCollider(3).steerAngle = 6;
-								fdisk[0].Rotate(0,GetCollider(2).steerAngle,0);
-								fdisk[1].Rotate(0,GetCollider(3).steerAngle,0);
+								fdisk[0].localRotation = Quaternion.Euler(0,GetCollider(2).steerAngle,0);
+								fdisk[1].localRotation = Quaternion.Euler(0,GetCollider(3).steerAngle,0);
 								
 								
 								}
@@ -166,8 +166,8 @@ public class wheels : MonoBehaviour {
 								{
 									GetCollider(2).steerAngle = 0;
 								GetCollider(3).steerAngle = 0;
-								fdisk[0].Rotate(0,GetCollider(2).steerAngle,0);
-								fdisk[1].Rotate(0,GetCollider(3).steerAngle,0);
+								fdisk[0].localRotation = Quaternion.Euler(0,GetCollider(2).steerAngle,0);
+								fdisk[1].localRotation = Quaternion.Euler(0,GetCollider(3).steerAngle,0);
 									}
 		
 		

@@ -365,10 +365,14 @@ public class JobTests
 		Host.Tap(GameObject.Find("Race"), camera);
 		Assert.All(colliders, c => Assert.True(c.motorTorque == 10 && c.brakeTorque == 0));
 		Host.Press(GameObject.Find("rightsteering"), camera);
+		Player.Frame();
 		Assert.Equal(new[] { 0f, 0f, 6f, 6f }, colliders.Select(c => c.steerAngle));
+		Assert.Equal(6f, script.fdisk[0].localEulerAngles.y, 1);
 		Host.Release();
 		Host.Press(GameObject.Find("leftsteering"), camera);
 		Assert.Equal(-6f, colliders[3].steerAngle);
+		// Released over empty space.
+		Input.mousePosition = Vector3.zero;
 		Host.Release();
 		Assert.Equal(0f, colliders[3].steerAngle);
 		Host.Tap(GameObject.Find("Brake"), camera);
