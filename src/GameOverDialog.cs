@@ -165,9 +165,10 @@ public class GameOverDialog
 
 			if(!isGameOverWithCrash)
 			{
-				// x is computed but never read after these loops.
+				// Three empty stars 70 apart, then over them the stars revealed so far.
 				for(int i = 0; i < 3; i++)
 				{
+					GUI.DrawTexture(new Rect(x, Utils.getY(120f), Utils.getX(star.width), Utils.getY(star.height)), star);
 					x += Utils.getX(70f);
 				}
 
@@ -176,6 +177,7 @@ public class GameOverDialog
 				{
 					if(i <= starsCounter)
 					{
+						GUI.DrawTexture(new Rect(x, Utils.getY(120f), Utils.getX(stars[i].width), Utils.getY(stars[i].height)), stars[i]);
 						x += Utils.getX(70f);
 					}
 				}
