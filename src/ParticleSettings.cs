@@ -18,7 +18,7 @@ public class ParticleSettings : MonoBehaviour {
 	
 	// Pe[1] is the emitter checked, so Pe needs at least two entries. Clearing fireFinished makes
 	// the game over message with 2 go out a single time.
-	if(Pe[1].maxSize==0 && fireFinished){
+	if(Pe[1].maxSize<=0 && fireFinished){
 			Debug.Log("fire finished");
 			fireFinished  =false;
 			GameObject.FindGameObjectWithTag("Uicamera").SendMessage("GameOverMessage",2);
