@@ -34,8 +34,9 @@ public class Toejoint : MonoBehaviour {
             {
                 loci = true;
                 Debug.Log(loci);
-                // The joint goes on the parent of the TruckAnchor collider, and Destroy(this)
-                // below keeps later collision frames from adding more joints.
+                // The joint goes on the parent of the TruckAnchor collider; the break below stops
+                // the other contacts of this collision, and Destroy(this) later collision frames,
+                // from adding more joints.
                 CharacterJoint charJoint = contact.otherCollider.transform.parent.gameObject.AddComponent<CharacterJoint>();        //Adding the joint
                 // Applying settings to the joint
                 charJoint.anchor = AnchorPoint.transform.localPosition;
@@ -62,6 +63,7 @@ public class Toejoint : MonoBehaviour {
                 SideCamera.SetActive(false);
                 cameraPoint.SetActive(false);
                 Destroy(this);
+                break;
             }
         }
     }
