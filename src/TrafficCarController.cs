@@ -115,7 +115,7 @@ public class TrafficCarController : MonoBehaviour {
 		}
         // The car is turned by rotating its transform toward the target at a rate of 2 per second,
         // not by wheel steer angles.
-        Quaternion lookAt = Quaternion.LookRotation(target[waypoint].transform.position - transform.position);
+        Quaternion lookAt = Quaternion.LookRotation(new Vector3(target[waypoint].transform.position.x, transform.position.y, target[waypoint].transform.position.z) - transform.position);
         transform.rotation = Quaternion.Slerp(transform.rotation, lookAt, Time.deltaTime * 2);
 	}
 	void CollidersPower(){
