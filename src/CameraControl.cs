@@ -46,7 +46,7 @@ public class CameraControl : MonoBehaviour {
 				delta = -(Input.mousePosition - StartPos);
 		}
 
-		// The saved pitch reads back as 0..360, so -10 is taken as -10 and not 350.
+		// The saved pitch reads back as 0..360, so a tilt of -10 comes back as 350 and is taken as -10.
 		float x = Mathf.DeltaAngle(0f,currentAngle.x) + delta.y;
 		
 		Debug.Log(x);
