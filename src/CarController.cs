@@ -39,7 +39,7 @@ public class CarController : MonoBehaviour {
 	Vector2 lastMousePosition ;
 	public float totalRotation;
 	bool reachedMaxRotation,isMouseUp;
-	int platform;
+	RuntimePlatform platform;
 	RaycastHit hitt;
 	public int i;
 	RaycastHit hit,hit2;
@@ -96,9 +96,9 @@ public class CarController : MonoBehaviour {
 		apply_gas = false;
 		apply_brakes = false;
 		
-		// Raw platform value: Update reads the mouse only for values 0 and 7, and any other value
-		// takes the touch branch.
-		platform = (int)Application.platform;
+		// Update reads the mouse only on the two editor platforms, and any other platform takes the
+		// touch branch.
+		platform = Application.platform;
 		carscript = (CarController) transform.GetComponent("CarController");
 		flag = false;
 		
@@ -236,7 +236,7 @@ public class CarController : MonoBehaviour {
 			// With no touches on the touch platforms, both pedals release.
 			if(fingerCount == 0)	
 			{
-				if(platform == 11 || platform == 8 )
+				if(platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer )
 				{
 					power = 0f;
 					brake = 0f;
@@ -249,7 +249,7 @@ public class CarController : MonoBehaviour {
 			touchDown = false;
 			
 			// Mouse: Gas acts while held, but Break and Reverse latch only on the press frame.
-			if(platform == 0 || platform == 7 )
+			if(platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor )
 			{
 				ray = hcamera.ScreenPointToRay (Input.mousePosition);
 				
