@@ -17,14 +17,13 @@ namespace Unity.IO.Compression
 		/// </summary>
 		public void GetBlock(DeflateInput input, OutputBuffer output, bool isFinal)
 		{
-			int num = 0;
+			int count = 0;
 			if (input != null)
 			{
-				num = Math.Min(input.Count, output.FreeBytes - 5 - output.BitsInBuffer);
-				// 65531 is MaxUncompressedBlockSize minus PaddingSize.
-				if (num > 65531)
+				count = Math.Min(input.Count, output.FreeBytes - PaddingSize - output.BitsInBuffer);
+				if (count > MaxUncompressedBlockSize - PaddingSize)
 				{
-					num = 65531;
+					count = MaxUncompressedBlockSize - PaddingSize;
 				}
 			}
 			if (isFinal)
@@ -37,11 +36,11 @@ namespace Unity.IO.Compression
 				output.WriteBits(3, 0);
 			}
 			output.FlushBits();
-			this.WriteLenNLen((ushort)num, output);
-			if (input != null && num > 0)
+			this.WriteLenNLen((ushort)count, output);
+			if (input != null && count > 0)
 			{
-				output.WriteBytes(input.Buffer, input.StartIndex, num);
-				input.ConsumeBytes(num);
+				output.WriteBytes(input.Buffer, input.StartIndex, count);
+				input.ConsumeBytes(count);
 			}
 		}
 
