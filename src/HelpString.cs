@@ -13,7 +13,7 @@ public class HelpString : MonoBehaviour {
 
 	void Start () {
 
-		((GameObject)transform.gameObject).AddComponent<AudioSource>();	
+		transform.gameObject.AddComponent<AudioSource>();	
 		characterSound = Resources.Load("Sounds/typewriter") as AudioClip;
 		
 		helpText = GameObject.Find ("help");

@@ -106,7 +106,7 @@ public class Timer : MonoBehaviour
     {
         if (!isPaused)
         {
-            seconds = Time.timeSinceLevelLoad - start - (double)paused_seconds;                     //we need real time to start and end time which will help a get a timer with ms level accuracy  
+            seconds = Time.timeSinceLevelLoad - start - paused_seconds;                     //we need real time to start and end time which will help a get a timer with ms level accuracy  
                                                                                                     //subtracting paused seconds to make the game pause and run without  
                                                                                                     //any issues as it displays both elapsed and run series
             return (int)seconds;
@@ -118,7 +118,7 @@ public class Timer : MonoBehaviour
     {
         if (!isPaused)
         {
-            seconds = Time.timeSinceLevelLoad - start - (double)paused_seconds;
+            seconds = Time.timeSinceLevelLoad - start - paused_seconds;
             return (float)seconds;
         }
         
@@ -133,7 +133,7 @@ public class Timer : MonoBehaviour
     {       
         if (!isPaused)
         {
-            seconds = Time.timeSinceLevelLoad - start - (double)paused_seconds; 
+            seconds = Time.timeSinceLevelLoad - start - paused_seconds; 
             if (seconds - startTime >= timeDelay)
             {
                 startTime = seconds;
