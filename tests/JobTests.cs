@@ -1027,7 +1027,7 @@ public class JobTests
 		moving.AddComponent<distance>();
 		GameObject bag = Host.Box("bag", 20, 0, 0, "bag");
 		bag.AddComponent<Rigidbody>();
-		Host.Box("sack", 20, 0, 0.5f).AddComponent<CibtrikSguft>();
+		Host.Box("sack", 20, 0, 0.5f).AddComponent<CollisionLogger>();
 		string printed = Host.Printed(Player.Frame);
 		Assert.Contains("wall", printed);
 		Assert.Contains("5", printed);

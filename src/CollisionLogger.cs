@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class CibtrikSguft : MonoBehaviour {
+public class CollisionLogger : MonoBehaviour {
 	
 	
 	// Use this for initialization
