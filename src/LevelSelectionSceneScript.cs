@@ -53,31 +53,31 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 		GetComponent<AudioSource>().PlayOneShot(sound_touch);
 	}
 
-	public void CheckLevelLocked(int temp)
+	public void CheckLevelLocked(int levelIndex)
 	{
 		Debug.Log(unlockedLevels);
 		GetComponent<AudioSource>().PlayOneShot(sound_touch);
-		// Level pictures are zero-based. Index temp is playable when it is below the unlocked
+		// Level pictures are zero-based. A level index is playable when it is below the unlocked
 		// count, so with 3 unlocked, indices 0 to 2 load.
-		if(temp < unlockedLevels)
+		if(levelIndex < unlockedLevels)
 		{
-			PlayerPrefs.SetInt("level", temp + 1);
+			PlayerPrefs.SetInt("level", levelIndex + 1);
 			PlayerPrefs.Save();
 			loading.SetActive(true);
 			// The scene index is the picture index plus 2. Picture 0 saves "level" as 1 and loads
 			// scene 2.
-			Application.LoadLevel(temp + 2);
+			Application.LoadLevel(levelIndex + 2);
 		}
 		else
 		{
-			Debug.Log(temp);
+			Debug.Log(levelIndex);
 		}
 	}
 
-	public void LevelLockDisplay(int temp)
+	public void LevelLockDisplay(int unlockedCount)
 	{
 		// Locks from the unlocked count upward are shown. With 3 unlocked, Locks[3] onward appear.
-		for(int i = temp; i < Locks.Length; i++)
+		for(int i = unlockedCount; i < Locks.Length; i++)
 		{
 			Locks[i].SetActive(true);
 		}

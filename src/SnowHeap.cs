@@ -6,13 +6,13 @@ using UnityEngine;
 /// </summary>
 public class SnowHeap : MonoBehaviour {
 	Vector3 currentPosition;
-	float temppostion;
+	float startHeight;
 	public Transform snoweffects;
 	bool iScollided;
 	float t;
 	void Start () {
 		currentPosition=transform.position;
-		temppostion=transform.localScale.y;
+		startHeight=transform.localScale.y;
 		t=0.0f;
 	}
 	
@@ -20,7 +20,7 @@ public class SnowHeap : MonoBehaviour {
 	void Update () {
 		if((transform.position-currentPosition).magnitude>0.01f){
 			if(transform.lossyScale.y<80.0498f){
-				transform.localScale=new Vector3(transform.localScale.x,temppostion,transform.localScale.z);
+				transform.localScale=new Vector3(transform.localScale.x,startHeight,transform.localScale.z);
 				iScollided=true;
 			}
 		}
